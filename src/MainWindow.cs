@@ -30,8 +30,7 @@ namespace WpfAutoComplete
         {
             textBox.Text = AutoComplete1.Text + "\n";
             AutoComplete1.Items.Filter = ItemFilter;
-            var box = AutoComplete1.ItemContainerGenerator.Items;
-            foreach (var item in box)
+            foreach (var item in AutoComplete1.ItemContainerGenerator.Items)
             {
                 textBox.Text += item.ToString() + "\n";
             }
@@ -43,7 +42,7 @@ namespace WpfAutoComplete
             if(((string)item).ToUpper().Contains(AutoComplete1.Text.ToUpper())
                 || CompareMultiPinYin(GetPinYin(AutoComplete1.Text), GetMultiPinYin((string)item)))
             {
-                AutoComplete1.AddToSelectedObjects((string)item);
+                AutoComplete1.AddToSelectedObjects(item);
                 return true;
             }
             return false;
