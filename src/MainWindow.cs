@@ -51,12 +51,12 @@ namespace WpfAutoComplete
         public bool CompareMultiPinYin(string one, string libs)
         {
             var arr = libs.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            int temp = 1;
+            int combinations = 1;
             foreach (var item in arr)
             {
-                temp *= item.Length;
+                combinations *= item.Length;
             }
-            var arrLibs = new string[temp];
+            var arrLibs = new string[combinations];
             int repeat = 1;
             for (int i = 0; i < arr.Length; i++)
             {
